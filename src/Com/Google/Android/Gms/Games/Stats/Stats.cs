@@ -1,0 +1,11 @@
+using UnityEngine;
+using GooglePlayGames.Native.Cwrapper;
+
+namespace Com.Google.Android.Gms.Games.Stats {
+	/// <summary>
+	/// loadPlayerStats returns a pending result. The bool argument is passed on unchanged.
+	/// </summary>
+	public interface Stats  {
+		Com.Google.Android.Gms.Common.Api.PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(Com.Google.Android.Gms.Common.Api.GoogleApiClient arg_GoogleApiClient_1, bool arg_bool_2);
+	}
+}

@@ -1,0 +1,8 @@
+namespace GoogleMobileAds.Api {
+    /// <summary>
+    /// The kinds of native ad. Only CustomTemplate is defined.
+    /// </summary>
+    public enum NativeAdType {
+        CustomTemplate,
+    }
+}

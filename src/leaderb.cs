@@ -1,0 +1,41 @@
+using GooglePlayGames;
+using UnityEngine;
+
+public class leaderb : MonoBehaviour
+{
+    bool loggedin;
+    void Start()
+    {
+        Social.localUser.Authenticate(success =>
+        {
+            if (success)
+            {
+                loggedin = true;
+            }
+            else
+            {
+                loggedin = false;
+            }
+        });
+        // This check runs right after Authenticate is called, so loggedin is only true here if the
+        // callback ran before Authenticate returned.
+        if (loggedin == true)
+        {
+            Social.ReportScore(PlayerPrefs.GetInt("highscore", 0), GPGSlds.leaderboard_circle_line_leaderboard, (bool success) => { });
+        }
+    }
+
+    void Update()
+    {
+
+    }
+    void OnMouseDown()
+    {
+        // The leaderboard opens only when login succeeded and this button is active.
+        if(loggedin==true && gameObject.activeSelf)
+        {
+            PlayGamesPlatform.Instance.ShowLeaderboardUI(GPGSlds.leaderboard_circle_line_leaderboard);
+        }
+
+    }
+}
