@@ -26,9 +26,9 @@ public class GameTests
         return status;
     }
 
-    static string Lose(params string[] before)
+    static string Lose()
     {
-        Play(before.Concat(new[] { "click start", "wait 1" }).ToArray());
+        Play("click start", "wait 1");
         return Program.Run("hit " + Tel());
     }
 
