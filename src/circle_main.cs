@@ -105,6 +105,7 @@ public class circle_main : MonoBehaviour
         if (retry_objj.GetComponent<retry>().omu==true && retry_objj.active==true)
         {
             bannerView.Destroy();
+            interstitial.Destroy();
         }
     }
 

@@ -11,18 +11,13 @@ public class leaderb : MonoBehaviour
             if (success)
             {
                 loggedin = true;
+                Social.ReportScore(PlayerPrefs.GetInt("highscore", 0), GPGSlds.leaderboard_circle_line_leaderboard, (bool success) => { });
             }
             else
             {
                 loggedin = false;
             }
         });
-        // This check runs right after Authenticate is called, so loggedin is only true here if the
-        // callback ran before Authenticate returned.
-        if (loggedin == true)
-        {
-            Social.ReportScore(PlayerPrefs.GetInt("highscore", 0), GPGSlds.leaderboard_circle_line_leaderboard, (bool success) => { });
-        }
     }
 
     void Update()

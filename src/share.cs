@@ -56,6 +56,7 @@ public class share : MonoBehaviour {
             // createChooser makes Android show an app picker with this title instead of sending
             // straight to a default app.
             AndroidJavaObject chooser = intentClass.CallStatic<AndroidJavaObject>("createChooser", intentObject, "Share your high score");
+            isFocus = false;
             currentActivity.Call("startActivity", chooser);
         }
         yield return new WaitUntil(() => isFocus == true);

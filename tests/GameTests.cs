@@ -180,7 +180,7 @@ public class GameTests
         Assert.Contains("Share your high score", sheet);
         Assert.Contains("setType(text/plain)", sheet);
         Assert.Contains("EXTRA_TEXT, https://play.google.com/store/apps/details?id=", sheet);
-        Play("click share", "focus", "click share");
+        Play("click share", "focus", "click share", "click share");
         Assert.Equal(3, output.ToString().Split('\n').Count(line => line.Contains("startActivity")));
     }
 }
