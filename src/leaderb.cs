@@ -11,7 +11,7 @@ public class leaderb : MonoBehaviour
             if (success)
             {
                 loggedin = true;
-                Social.ReportScore(PlayerPrefs.GetInt("highscore", 0), GPGSlds.leaderboard_circle_line_leaderboard, (bool success) => { });
+                Social.ReportScore(PlayerPrefs.GetInt("highscore", 0), GPGSIds.leaderboard_circle_line_leaderboard, (bool success) => { });
             }
             else
             {
@@ -29,7 +29,7 @@ public class leaderb : MonoBehaviour
         // The leaderboard opens only when login succeeded and this button is active.
         if(loggedin==true && gameObject.activeSelf)
         {
-            PlayGamesPlatform.Instance.ShowLeaderboardUI(GPGSlds.leaderboard_circle_line_leaderboard);
+            PlayGamesPlatform.Instance.ShowLeaderboardUI(GPGSIds.leaderboard_circle_line_leaderboard);
         }
 
     }

@@ -1,7 +1,7 @@
 /// <summary>
 /// Holds the leaderboard id used by leaderb for both the score report and the leaderboard screen.
 /// </summary>
-public static class GPGSlds
+public static class GPGSIds
 {
    
     public const string leaderboard_circle_line_leaderboard = "YOUR_LEADERBOARD_ID";
