@@ -118,8 +118,7 @@ public class circle_main : MonoBehaviour
         if (state == 0)
         {
             scorer++;
-            int scores = score;
-            scorecu.text = scores.ToString();
+            scorecu.text = score.ToString();
         }
         if (scorer>10)
         {
